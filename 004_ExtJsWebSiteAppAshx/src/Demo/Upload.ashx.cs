@@ -1,0 +1,35 @@
+using System;
+using System.Web;
+using System.Globalization;
+using ExtJs.WebSite.App_Code;
+
+namespace ExtJs.WebSite.App_Ashx.Demo
+{
+    /// <summary>
+    /// Upload 的摘要说明
+    /// </summary>
+    public class Upload : IHttpHandler
+    {
+
+        public void ProcessRequest(HttpContext context)
+        {
+            string tempPath = "/Upload/Image/";
+            string serverPath = context.Server.MapPath(tempPath);
+            var postedFile = context.Request.Files["imgFile"];
+            string filetype = System.IO.Path.GetExtension(postedFile.FileName).ToLower();
+            string filename = DateTime.Now.ToString("yyyyMMddHHmmss_ffff", DateTimeFormatInfo.InvariantInfo) + filetype;
+            string filename2 = serverPath + filename;
+            postedFile.SaveAs(filename2);
+
+            context.Response.Write("{success:true,path:'" + tempPath + filename + "'}");
+        }
+
+        public bool IsReusable
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}
