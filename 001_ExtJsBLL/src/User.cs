@@ -29,11 +29,11 @@ namespace ExtJs.BLL
             ExtJs.Model.User user_aim = ExtJs.DAL.User.Login(user);
             intUserID = user_aim == null ? 0 : user_aim.IntUserID;
             if (user_aim == null)
-                return ExtJs.Model.Enum.LoginState.UserNameNotFindState;
+                return ExtJs.Model.Enum.LoginState.Null;
             else if (user.StrPassword != user_aim.StrPassword)
-                return ExtJs.Model.Enum.LoginState.PasswordErrorState;
+                return ExtJs.Model.Enum.LoginState.PasswordWrong;
             else
-                return ExtJs.Model.Enum.LoginState.OKState;
+                return ExtJs.Model.Enum.LoginState.Right;
         }
         // 获取分页的用户集合 O
         public static List<ExtJs.Model.User> GetList(string strUserName, string strPhone, string strAddress, string strGraduated, int PageSize, int CurrentCount, out int TotalCount)

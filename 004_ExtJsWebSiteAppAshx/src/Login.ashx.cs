@@ -1,5 +1,5 @@
 using System.Web;
-using ExtJs.Model.Enum;
+using static ExtJs.Model.Enum;
 
 namespace ExtJs.WebSite.App_Ashx
 {
@@ -20,9 +20,9 @@ namespace ExtJs.WebSite.App_Ashx
                 LoginState state = ExtJs.BLL.User.Login(userEntity, out userId);
 
                 string result = string.Empty;
-                if (state == LoginState.UserNonentity)
+                if (state == LoginState.Null)
                     result = "{success:true,flag:false,msg:'用户不存在!'}";
-                else if (state == LoginState.PasswordErr)
+                else if (state == LoginState.PasswordWrong)
                     result = "{success:true,flag:false,msg:'用户密码不正确!'}";
                 else
                 {

@@ -10,7 +10,7 @@ namespace ExtJs.WebSite.App_Ashx.Demo
 
         public void ProcessRequest(HttpContext context)
         {
-            context.Response.Write("[{id:1,name:'类别一'},{id:2,name:'类别二'},{id:2,name:'类别三'}]");
+            context.Response.Write("[{id:1,name:'类别一'},{id:2,name:'类别二'},{id:3,name:'类别三'}]");
         }
 
         public bool IsReusable

@@ -18,7 +18,7 @@ namespace ExtJs.WebSite.App_Ashx.Political
 
             modelPolitical = ExtJs.BLL.Political.Get(modelPolitical);
 
-            string strModel = Newtonsoft.Json.JavaScriptConvert.SerializeObject(modelPolitical);
+            string strModel = Newtonsoft.Json.JsonConvert.SerializeObject(modelPolitical);
             string result = "{data:" + strModel + "}";
             context.Response.Write(result);
         }

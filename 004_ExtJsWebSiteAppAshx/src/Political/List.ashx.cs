@@ -12,7 +12,7 @@ namespace ExtJs.WebSite.App_Ashx.Political
         public void ProcessRequest(HttpContext context)
         {
             List<ExtJs.Model.Political> PoliticalList = ExtJs.BLL.Political.GetList();
-            string strPoliticalList = Newtonsoft.Json.JavaScriptConvert.SerializeObject(PoliticalList);
+            string strPoliticalList = Newtonsoft.Json.JsonConvert.SerializeObject(PoliticalList);
             string result = "{data:" + strPoliticalList + "}";
             context.Response.Write(result);
         }

@@ -18,7 +18,7 @@ namespace ExtJs.WebSite.App_Ashx.Sources
 
             sources_model = ExtJs.BLL.Sources.Get(sources_model);
 
-            string strModel = Newtonsoft.Json.JavaScriptConvert.SerializeObject(sources_model);
+            string strModel = Newtonsoft.Json.JsonConvert.SerializeObject(sources_model);
             string result = "{sources:" + strModel + "}";
             context.Response.Write(result);
         }

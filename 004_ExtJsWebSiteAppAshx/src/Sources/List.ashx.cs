@@ -23,7 +23,7 @@ namespace ExtJs.WebSite.App_Ashx.Sources
                 int intTotalItem = 0;
 
                 List<ExtJs.Model.Sources> sourcesList = ExtJs.BLL.Sources.GetList(strName, intPageSize, intStart, out intTotalItem);
-                string strsourcesList = Newtonsoft.Json.JavaScriptConvert.SerializeObject(sourcesList);
+                string strsourcesList = Newtonsoft.Json.JsonConvert.SerializeObject(sourcesList);
 
                 string result;
                 result = "{total:" + intTotalItem + ",data:" + strsourcesList + "}";
@@ -32,7 +32,7 @@ namespace ExtJs.WebSite.App_Ashx.Sources
             else
             {
                 List<ExtJs.Model.Sources> sourcesList = ExtJs.BLL.Sources.GetList();
-                string strsourcesList = Newtonsoft.Json.JavaScriptConvert.SerializeObject(sourcesList);
+                string strsourcesList = Newtonsoft.Json.JsonConvert.SerializeObject(sourcesList);
                 context.Response.Write(strsourcesList);
             }
 

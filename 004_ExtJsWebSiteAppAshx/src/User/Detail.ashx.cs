@@ -22,15 +22,15 @@ namespace ExtJs.WebSite.App_Ashx.User
 
             modelUser = ExtJs.BLL.User.Get(modelUser);
 
-            string strModelUser = Newtonsoft.Json.JavaScriptConvert.SerializeObject(modelUser);
+            string strModelUser = Newtonsoft.Json.JsonConvert.SerializeObject(modelUser);
 
             ExtJs.Model.Political politicalModel = new ExtJs.Model.Political();
             politicalModel.TintPoliticalID = modelUser.TintPolitical;
             politicalModel = ExtJs.BLL.Political.Get(politicalModel);
-            string strPoliticalModel = Newtonsoft.Json.JavaScriptConvert.SerializeObject(politicalModel);
+            string strPoliticalModel = Newtonsoft.Json.JsonConvert.SerializeObject(politicalModel);
 
             List<ExtJs.Model.Sources> sourcesModel = ExtJs.BLL.Sources.GetListByUserID(intId);
-            string strSourcesModel = Newtonsoft.Json.JavaScriptConvert.SerializeObject(sourcesModel);
+            string strSourcesModel = Newtonsoft.Json.JsonConvert.SerializeObject(sourcesModel);
 
             string result;
             result = @"{user:" + strModelUser + @",political:" + strPoliticalModel + @",sources:" + strSourcesModel + "}";

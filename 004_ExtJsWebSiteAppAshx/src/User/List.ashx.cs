@@ -23,7 +23,7 @@ namespace ExtJs.WebSite.App_Ashx.User
             int intTotalItem = 0;
 
             List<ExtJs.Model.User> userList = ExtJs.BLL.User.GetList(name, phone, address, graduated, intPageSize, intStart, out intTotalItem);
-            string struserList = Newtonsoft.Json.JavaScriptConvert.SerializeObject(userList);
+            string struserList = Newtonsoft.Json.JsonConvert.SerializeObject(userList);
 
             string result;
             result = "{total:" + intTotalItem + ",data:" + struserList + "}";

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" Class="ExtJs.WebSite.App_Ashx.User.Save" %>
