@@ -86,7 +86,7 @@ namespace ExtJs.BLL
             if (strRecruitmentID.Trim() != string.Empty)
             {
                 // 分割字符串并遍历每一对
-                strArr = strRecruitmentID.Split(',');
+                strArr = strRecruitmentID.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string strTemp in strArr)
                 {
                     strTempID = strTemp;

@@ -39,8 +39,8 @@ namespace ExtJs.DAL
         /// <returns></returns>
         public static bool Remove(Model.Sources sources)
         {
-            // This single-entity overload leaves tbRecruitment rows that point to the source; only
-            // the list overload removes them.
+            // Deletes the tbRecruitment rows with this source's ID before the source itself, as the list overload does.
+            Recruitment.RemoveBySourcesID(sources.IntSourcesID);
             return ORM.Remove(sources, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
         }
 

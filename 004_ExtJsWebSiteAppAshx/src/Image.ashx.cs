@@ -34,13 +34,15 @@ namespace ExtJs.WebSite.App_Ashx
                     int x2 = random.Next(img.Width);
                     int y1 = random.Next(img.Height);
                     int y2 = random.Next(img.Height);
-                    g.DrawLine(new Pen(Color.Silver), x1, y1, x2, y2);
+                    g.DrawLine(Pens.Silver, x1, y1, x2, y2);
                 }
                 Font font = new System.Drawing.Font("Arial", 12, (System.Drawing.FontStyle.Bold));
                 System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(0, 0, img.Width, img.Height), Color.Black, Color.Black, 1.2f, true);
                 g.DrawString(strTempCode, font, brush, 2, 2);
+                font.Dispose();
+                brush.Dispose();
                 //画一个边框
-                g.DrawRectangle(new Pen(Color.Silver), 0, 0, img.Width - 1, img.Height - 1);
+                g.DrawRectangle(Pens.Silver, 0, 0, img.Width - 1, img.Height - 1);
                 MemoryStream ms = new MemoryStream();
                 img.Save(ms, ImageFormat.Gif);
                 context.Response.ClearContent();
@@ -49,11 +51,11 @@ namespace ExtJs.WebSite.App_Ashx
             }
             catch
             {
-                g.Dispose();
-                img.Dispose();
             }
             finally
             {
+                g.Dispose();
+                img.Dispose();
                 context.Response.Buffer = true;
                 context.Response.ExpiresAbsolute = System.DateTime.Now.AddDays(-1);
                 context.Response.Expires = 0;

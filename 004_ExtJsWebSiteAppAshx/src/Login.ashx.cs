@@ -13,6 +13,7 @@ namespace ExtJs.WebSite.App_Ashx
             string _CheckCode = context.Request.Params["checkcode"];
             if (context.Session["CheckCode"] != null && context.Session["CheckCode"].ToString() == _CheckCode)
             {
+                context.Session.Remove("CheckCode");
                 ExtJs.Model.User userEntity = new ExtJs.Model.User();
                 userEntity.StrUserName = context.Request.Form["username"];
                 userEntity.StrPassword = context.Request.Form["password"];

@@ -33,6 +33,8 @@ namespace ExtJs.Tests
             Site.Run(new Ashx.Image(), "", session: session);
             string result = Site.Run(new Ashx.Login(), "checkcode=" + session["CheckCode"], new[] { "username", "lilei", "password", "pw" }, session: session);
             Assert.Equal("{success:true,flag:true,userid:" + id + "}", result);
+            Assert.Equal("{success:true,flag:false,msg:'验证码不正确!'}",
+                Site.Run(new Ashx.Login(), "checkcode=" + session["CheckCode"], new[] { "username", "lilei", "password", "pw" }, session: session));
         }
 
         [Fact]
@@ -54,6 +56,7 @@ namespace ExtJs.Tests
             Match match = Regex.Match(Site.Run(new Ashx.Demo.Upload(), "", file: "a.PNG"), @"^\{success:true,path:'/Upload/Image/(\d{14}_\d{4}\.png)'\}$");
             Assert.True(match.Success);
             Assert.True(File.Exists(Path.Combine(Site.Images, match.Groups[1].Value)));
+            Assert.Equal("{success:false,info:'图片格式不正确！'}", Site.Run(new Ashx.Demo.Upload(), "", file: "a.aspx"));
         }
 
         [Fact]
@@ -103,6 +106,8 @@ namespace ExtJs.Tests
             Assert.Equal("{success:true}", Site.Run(new Ashx.Sources.Remove(), "idList=1,2"));
             Assert.Equal("c", Site.Scalar("SELECT GROUP_CONCAT(varName) FROM tbSources"));
             Assert.Equal("3", Site.Scalar("SELECT GROUP_CONCAT(intSourcesID) FROM tbRecruitment"));
+            Assert.True(BLL.Sources.Remove(new Model.Sources { IntSourcesID = 3 }));
+            Assert.Equal(0L, Site.Scalar("SELECT COUNT(*) FROM tbRecruitment"));
         }
 
         [Fact]
@@ -146,7 +151,7 @@ namespace ExtJs.Tests
             Assert.Equal("1,2", Site.Run(new Ashx.Sources.Selection(), "userid=1"));
 
             form[Array.IndexOf(form, "username") + 1] = "hanmei";
-            form[form.Length - 1] = "3";
+            form[form.Length - 1] = "3,";
             Assert.Equal("{success:true}", Site.Run(new Ashx.User.Save(), "ID=1", form));
             Assert.Equal("hanmei", Site.Scalar("SELECT GROUP_CONCAT(varUserName) FROM tbUser"));
             Assert.Equal("3", Site.Run(new Ashx.Sources.Selection(), "userid=1"));

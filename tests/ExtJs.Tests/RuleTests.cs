@@ -28,6 +28,7 @@ namespace ExtJs.Tests
                 Site.Run(new Ashx.Login(), "checkcode=4321", new[] { "username", "lilei", "password", "pw" }, session: session));
             Assert.Equal("{success:true,flag:false,msg:'用户不存在!'}",
                 Site.Run(new Ashx.Login(), "checkcode=1234", new[] { "username", "lilei'", "password", "pw" }, session: session));
+            session["CheckCode"] = "1234";
             Assert.Equal("{success:true,flag:false,msg:'用户密码不正确!'}",
                 Site.Run(new Ashx.Login(), "checkcode=1234", new[] { "username", "lilei", "password", "PW" }, session: session));
         }

@@ -16,6 +16,11 @@ namespace ExtJs.WebSite.App_Ashx.Demo
             string tempPath = "/Upload/Image/";
             string serverPath = context.Server.MapPath(tempPath);
             var postedFile = context.Request.Files["imgFile"];
+            if (!Common.IsValidImage(postedFile.FileName))
+            {
+                context.Response.Write("{success:false,info:'图片格式不正确！'}");
+                return;
+            }
             string filetype = System.IO.Path.GetExtension(postedFile.FileName).ToLower();
             string filename = DateTime.Now.ToString("yyyyMMddHHmmss_ffff", DateTimeFormatInfo.InvariantInfo) + filetype;
             string filename2 = serverPath + filename;

@@ -82,7 +82,7 @@ namespace ExtJs.WebSite.App_Code
 
         public static string GetFileFormat(string filename)
         {
-            return filename.Substring(filename.LastIndexOf(".")).ToLower();
+            return filename.LastIndexOf(".") < 0 ? string.Empty : filename.Substring(filename.LastIndexOf(".")).ToLower();
         }
 
         public static string GetImageName(string strImageName)
