@@ -5,7 +5,7 @@ set -e
 cd "$(dirname "$0")/.."
 bash scripts/setup.sh extjs
 dotnet build ExtJs.sln
-mkdir -p 004_ExtJsWebSiteAppAshx/src/Upload/Image
-fastcgi-mono-server4 /applications=/:"$PWD/004_ExtJsWebSiteAppAshx/src" /socket=tcp:127.0.0.1:9000 &
+mkdir -p ExtJs.WebSite/src/Upload/Image
+fastcgi-mono-server4 /applications=/:"$PWD/ExtJs.WebSite/src" /socket=tcp:127.0.0.1:9000 &
 trap "kill $!" EXIT
 nginx -p "$PWD/" -c scripts/nginx.conf -g 'daemon off;'
