@@ -81,7 +81,6 @@ namespace ExtJs.BLL
             //根据 用户 删除 数据
             RemoveByUserID(intUserID);
             string[] strArr;
-            string strTempID;
             ExtJs.Model.Recruitment recruitment;
             if (strRecruitmentID.Trim() != string.Empty)
             {
@@ -89,10 +88,9 @@ namespace ExtJs.BLL
                 strArr = strRecruitmentID.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string strTemp in strArr)
                 {
-                    strTempID = strTemp;
                     //获取对象的值 
                     recruitment = new ExtJs.Model.Recruitment();
-                    recruitment.IntSourcesID = Convert.ToInt32(strTempID);
+                    recruitment.IntSourcesID = Convert.ToInt32(strTemp);
                     recruitment.IntUserID = intUserID;
                     // 执行添加操作
                     Add(recruitment);

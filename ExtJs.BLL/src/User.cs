@@ -7,23 +7,23 @@ namespace ExtJs.BLL
 {
     public class User
     {
-        // 添加 O
+        // 添加
         public static bool Add(ExtJs.Model.User user, out int intMaxID)
         {
             return ExtJs.DAL.User.Add(user, out intMaxID);
         }
-        // 保存 O
+        // 保存
         public static bool Save(ExtJs.Model.User user)
         {
             return ExtJs.DAL.User.Save(user);
         }
-        // 根据特定对象查找指定用户 O
+        // 根据特定对象查找指定用户
         public static ExtJs.Model.User Get(ExtJs.Model.User user)
         {
             return ExtJs.DAL.User.Get(user);
         }
 
-        // 用户登录 O
+        // 用户登录
         public static ExtJs.Model.Enum.LoginState Login(ExtJs.Model.User user, out int intUserID)
         {
             ExtJs.Model.User user_aim = ExtJs.DAL.User.Login(user);
@@ -35,7 +35,7 @@ namespace ExtJs.BLL
             else
                 return ExtJs.Model.Enum.LoginState.Right;
         }
-        // 获取分页的用户集合 O
+        // 获取分页的用户集合
         public static List<ExtJs.Model.User> GetList(string strUserName, string strPhone, string strAddress, string strGraduated, int PageSize, int CurrentCount, out int TotalCount)
         {
             return ExtJs.DAL.User.GetList(strUserName, strPhone, strAddress, strGraduated, PageSize, CurrentCount, out TotalCount);
