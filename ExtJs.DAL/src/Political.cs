@@ -78,7 +78,6 @@ namespace ExtJs.DAL
         /// <returns></returns>
         public static List<Model.Political> GetList()
         {
-            List<Model.Political> retList = new List<Model.Political>();
             // Returns every political status entry without paging, which suits small lookup lists.
             List<object> objList = ORM.GetList(new Model.Political(), Constant.ASSEMBLYPATH, Constant.CONNSTRING);
             return GetList(objList);
@@ -93,7 +92,6 @@ namespace ExtJs.DAL
         /// <returns></returns>
         public static List<Model.Political> GetList(int PageSize, int CurrentCount, out int TotalCount)
         {
-            List<Model.Political> retList = new List<Model.Political>();
             // TotalCount is set by the ORM to the full row count, so callers can work out the
             // number of pages. For example, 23 rows with PageSize 10 gives 3 pages.
             List<object> objList = ORM.GetList(new Model.Political(), PageSize, CurrentCount, out TotalCount, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
@@ -107,7 +105,6 @@ namespace ExtJs.DAL
         /// <returns></returns>
         private static List<Model.Political> GetList(string Where)
         {
-            List<Model.Political> retList = new List<Model.Political>();
             // The Where text goes into the SQL unchanged; callers must escape any quotes
             // themselves.
             List<object> objList = ORM.GetList(new Model.Political(), Where, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
@@ -124,7 +121,6 @@ namespace ExtJs.DAL
         /// <returns></returns>
         private static List<Model.Political> GetList(int PageSize, int CurrentCount, string Where, out int TotalCount)
         {
-            List<Model.Political> retList = new List<Model.Political>();
             // Both the page and TotalCount follow the same Where text.
             List<object> objList = ORM.GetList(new Model.Political(), PageSize, CurrentCount, Where, out TotalCount, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
             return GetList(objList);

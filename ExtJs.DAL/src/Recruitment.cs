@@ -77,7 +77,6 @@ namespace ExtJs.DAL
         /// <returns></returns>
         public static List<Model.Recruitment> GetList()
         {
-            List<Model.Recruitment> retList = new List<Model.Recruitment>();
             // Reads every tbRecruitment row with no filter and no paging.
             List<object> objList = ORM.GetList(new Model.Recruitment(), Constant.ASSEMBLYPATH, Constant.CONNSTRING);
             return GetList(objList);
@@ -92,7 +91,6 @@ namespace ExtJs.DAL
         /// <returns></returns>
         public static List<Model.Recruitment> GetList(int PageSize, int CurrentCount, out int TotalCount)
         {
-            List<Model.Recruitment> retList = new List<Model.Recruitment>();
             // With no WHERE text, the page is taken over all rows, and TotalCount is the count of
             // all rows.
             List<object> objList = ORM.GetList(new Model.Recruitment(), PageSize, CurrentCount, out TotalCount, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
@@ -106,7 +104,6 @@ namespace ExtJs.DAL
         /// <returns></returns>
         private static List<Model.Recruitment> GetList(string Where)
         {
-            List<Model.Recruitment> retList = new List<Model.Recruitment>();
             // Where is raw SQL text placed into the query as given, so any literal values in it
             // must already be quoted and escaped by the caller.
             List<object> objList = ORM.GetList(new Model.Recruitment(), Where, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
@@ -123,7 +120,6 @@ namespace ExtJs.DAL
         /// <returns></returns>
         private static List<Model.Recruitment> GetList(int PageSize, int CurrentCount, string Where, out int TotalCount)
         {
-            List<Model.Recruitment> retList = new List<Model.Recruitment>();
             // Same as the public paged overload, except that both the rows and TotalCount are
             // limited by Where.
             List<object> objList = ORM.GetList(new Model.Recruitment(), PageSize, CurrentCount, Where, out TotalCount, Constant.ASSEMBLYPATH, Constant.CONNSTRING);

@@ -79,7 +79,6 @@ namespace ExtJs.DAL
         /// <returns></returns>
         public static List<Model.Sources> GetList()
         {
-            List<Model.Sources> retList = new List<Model.Sources>();
             // Loads all sources with no filter.
             List<object> objList = ORM.GetList(new Model.Sources(), Constant.ASSEMBLYPATH, Constant.CONNSTRING);
             return GetList(objList);
@@ -94,7 +93,6 @@ namespace ExtJs.DAL
         /// <returns></returns>
         public static List<Model.Sources> GetList(int PageSize, int CurrentCount, out int TotalCount)
         {
-            List<Model.Sources> retList = new List<Model.Sources>();
             // With no name filter, this pages over every source.
             List<object> objList = ORM.GetList(new Model.Sources(), PageSize, CurrentCount, out TotalCount, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
             return GetList(objList);
@@ -120,7 +118,6 @@ namespace ExtJs.DAL
                 Where += string.Format(" AND varName LIKE '%{0}%'", strName.Replace("'", "''"));
             }
 
-            List<Model.Sources> retList = new List<Model.Sources>();
             List<object> objList = ORM.GetList(new Model.Sources(), PageSize, CurrentCount, Where, out TotalCount, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
             return GetList(objList);
         }
@@ -148,7 +145,6 @@ namespace ExtJs.DAL
         /// <returns></returns>
         private static List<Model.Sources> GetList(string Where)
         {
-            List<Model.Sources> retList = new List<Model.Sources>();
             // Where is used as raw SQL text and must already be escaped.
             List<object> objList = ORM.GetList(new Model.Sources(),Where, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
             return GetList(objList);
@@ -164,7 +160,6 @@ namespace ExtJs.DAL
         /// <returns></returns>
         private static List<Model.Sources> GetList(int PageSize, int CurrentCount, string Where, out int TotalCount)
         {
-            List<Model.Sources> retList = new List<Model.Sources>();
             // TotalCount counts only rows that match Where.
             List<object> objList = ORM.GetList(new Model.Sources(), PageSize, CurrentCount, Where, out TotalCount, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
             return GetList(objList);
