@@ -14,6 +14,6 @@ namespace ExtJs.DAL
         /// <summary>
         /// 装载的程序集名称
         /// </summary>
-        public static string ASSEMBLYPATH = ConfigurationManager.AppSettings["AssemblyName"];
+        public static string ASSEMBLYNAME = ConfigurationManager.AppSettings["AssemblyName"];
     }
 }

@@ -17,8 +17,8 @@ namespace ExtJs.DAL
         public static bool Add(Model.Political political)
         {
             // The entity's property values are written as a new row through the ORM, with the
-            // table mapping resolved from ASSEMBLYPATH.
-            return ORM.Add(political, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            // table mapping resolved from ASSEMBLYNAME.
+            return ORM.Add(political, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace ExtJs.DAL
         {
             // Updates the existing row that the entity identifies; whether a row was changed comes
             // back as the ORM's bool.
-            return ORM.Save(political, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            return ORM.Save(political, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace ExtJs.DAL
         public static bool Remove(Model.Political political)
         {
             // Deletes one entry. No linked rows are removed here, unlike User and Sources.
-            return ORM.Remove(political, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            return ORM.Remove(political, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace ExtJs.DAL
             {
                 ObjList.Add(p);
             }
-            return ORM.Remove(ObjList, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            return ORM.Remove(ObjList, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace ExtJs.DAL
         public static Model.Political Get(Model.Political political)
         {
             // Returns null when nothing is found or the result is of another type.
-            return ORM.Get(political, Constant.ASSEMBLYPATH, Constant.CONNSTRING) as Model.Political;
+            return ORM.Get(political, Constant.ASSEMBLYNAME, Constant.CONNSTRING) as Model.Political;
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace ExtJs.DAL
         public static List<Model.Political> GetList()
         {
             // Returns every political status entry without paging, which suits small lookup lists.
-            List<object> objList = ORM.GetList(new Model.Political(), Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            List<object> objList = ORM.GetList(new Model.Political(), Constant.ASSEMBLYNAME, Constant.CONNSTRING);
             return GetList(objList);
         }
 
@@ -94,7 +94,7 @@ namespace ExtJs.DAL
         {
             // TotalCount is set by the ORM to the full row count, so callers can work out the
             // number of pages. For example, 23 rows with PageSize 10 gives 3 pages.
-            List<object> objList = ORM.GetList(new Model.Political(), PageSize, CurrentCount, out TotalCount, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            List<object> objList = ORM.GetList(new Model.Political(), PageSize, CurrentCount, out TotalCount, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
             return GetList(objList);
         }
 
@@ -107,7 +107,7 @@ namespace ExtJs.DAL
         {
             // The Where text goes into the SQL unchanged; callers must escape any quotes
             // themselves.
-            List<object> objList = ORM.GetList(new Model.Political(), Where, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            List<object> objList = ORM.GetList(new Model.Political(), Where, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
             return GetList(objList);
         }
 
@@ -122,7 +122,7 @@ namespace ExtJs.DAL
         private static List<Model.Political> GetList(int PageSize, int CurrentCount, string Where, out int TotalCount)
         {
             // Both the page and TotalCount follow the same Where text.
-            List<object> objList = ORM.GetList(new Model.Political(), PageSize, CurrentCount, Where, out TotalCount, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            List<object> objList = ORM.GetList(new Model.Political(), PageSize, CurrentCount, Where, out TotalCount, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
             return GetList(objList);
         }
 

@@ -18,7 +18,7 @@ namespace ExtJs.DAL
         public static bool Add(Model.Recruitment recruitment)
         {
             // Unlike User.Add, this does not report the new row's number.
-            return ORM.Add(recruitment, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            return ORM.Add(recruitment, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
         }
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace ExtJs.DAL
         /// <returns></returns>
         public static bool Save(Model.Recruitment recruitment)
         {
-            return ORM.Save(recruitment, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            return ORM.Save(recruitment, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace ExtJs.DAL
         {
             // Removes the single entity that is passed in; which columns identify the row is
             // decided inside the ORM.
-            return ORM.Remove(recruitment, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            return ORM.Remove(recruitment, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace ExtJs.DAL
             {
                 ObjList.Add(s);
             }
-            return ORM.Remove(ObjList, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            return ORM.Remove(ObjList, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace ExtJs.DAL
         public static Model.Recruitment Get(Model.Recruitment recruitment)
         {
             // Returns null when the ORM gives back nothing or an object of a different type.
-            return ORM.Get(recruitment, Constant.ASSEMBLYPATH, Constant.CONNSTRING) as Model.Recruitment;
+            return ORM.Get(recruitment, Constant.ASSEMBLYNAME, Constant.CONNSTRING) as Model.Recruitment;
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace ExtJs.DAL
         public static List<Model.Recruitment> GetList()
         {
             // Reads every tbRecruitment row with no filter and no paging.
-            List<object> objList = ORM.GetList(new Model.Recruitment(), Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            List<object> objList = ORM.GetList(new Model.Recruitment(), Constant.ASSEMBLYNAME, Constant.CONNSTRING);
             return GetList(objList);
         }
 
@@ -93,7 +93,7 @@ namespace ExtJs.DAL
         {
             // With no WHERE text, the page is taken over all rows, and TotalCount is the count of
             // all rows.
-            List<object> objList = ORM.GetList(new Model.Recruitment(), PageSize, CurrentCount, out TotalCount, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            List<object> objList = ORM.GetList(new Model.Recruitment(), PageSize, CurrentCount, out TotalCount, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
             return GetList(objList);
         }
 
@@ -106,7 +106,7 @@ namespace ExtJs.DAL
         {
             // Where is raw SQL text placed into the query as given, so any literal values in it
             // must already be quoted and escaped by the caller.
-            List<object> objList = ORM.GetList(new Model.Recruitment(), Where, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            List<object> objList = ORM.GetList(new Model.Recruitment(), Where, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
             return GetList(objList);
         }
 
@@ -122,7 +122,7 @@ namespace ExtJs.DAL
         {
             // Same as the public paged overload, except that both the rows and TotalCount are
             // limited by Where.
-            List<object> objList = ORM.GetList(new Model.Recruitment(), PageSize, CurrentCount, Where, out TotalCount, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            List<object> objList = ORM.GetList(new Model.Recruitment(), PageSize, CurrentCount, Where, out TotalCount, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
             return GetList(objList);
         }
 

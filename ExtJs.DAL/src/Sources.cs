@@ -19,7 +19,7 @@ namespace ExtJs.DAL
         public static bool Add(Model.Sources sources)
         {
             // Adds a source row; recruitment links are not created here.
-            return ORM.Add(sources, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            return ORM.Add(sources, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
         }
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace ExtJs.DAL
         /// <returns></returns>
         public static bool Save(Model.Sources sources)
         {
-            return ORM.Save(sources, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            return ORM.Save(sources, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace ExtJs.DAL
         {
             // Deletes the tbRecruitment rows with this source's ID before the source itself, as the list overload does.
             Recruitment.RemoveBySourcesID(sources.IntSourcesID);
-            return ORM.Remove(sources, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            return ORM.Remove(sources, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace ExtJs.DAL
                 Recruitment.RemoveBySourcesID(s.IntSourcesID);
                 ObjList.Add(s);
             }
-            return ORM.Remove(ObjList, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            return ORM.Remove(ObjList, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace ExtJs.DAL
         /// <returns></returns>
         public static Model.Sources Get(Model.Sources sources)
         {
-            return ORM.Get(sources, Constant.ASSEMBLYPATH, Constant.CONNSTRING) as Model.Sources;
+            return ORM.Get(sources, Constant.ASSEMBLYNAME, Constant.CONNSTRING) as Model.Sources;
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace ExtJs.DAL
         public static List<Model.Sources> GetList()
         {
             // Loads all sources with no filter.
-            List<object> objList = ORM.GetList(new Model.Sources(), Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            List<object> objList = ORM.GetList(new Model.Sources(), Constant.ASSEMBLYNAME, Constant.CONNSTRING);
             return GetList(objList);
         }
 
@@ -94,7 +94,7 @@ namespace ExtJs.DAL
         public static List<Model.Sources> GetList(int PageSize, int CurrentCount, out int TotalCount)
         {
             // With no name filter, this pages over every source.
-            List<object> objList = ORM.GetList(new Model.Sources(), PageSize, CurrentCount, out TotalCount, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            List<object> objList = ORM.GetList(new Model.Sources(), PageSize, CurrentCount, out TotalCount, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
             return GetList(objList);
         }
 
@@ -118,7 +118,7 @@ namespace ExtJs.DAL
                 Where += string.Format(" AND varName LIKE '%{0}%'", strName.Replace("'", "''"));
             }
 
-            List<object> objList = ORM.GetList(new Model.Sources(), PageSize, CurrentCount, Where, out TotalCount, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            List<object> objList = ORM.GetList(new Model.Sources(), PageSize, CurrentCount, Where, out TotalCount, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
             return GetList(objList);
         }
 
@@ -134,8 +134,8 @@ namespace ExtJs.DAL
             string strCmd = string.Format("SELECT tr.intSourcesID,ts.varName FROM tbRecruitment tr INNER JOIN tbSources ts ON tr.intSourcesID = ts.intSourcesID WHERE tr.intUserID= {0}",intUserID);
             DataSet ds = SqlHelper.ExecuteDataset(Constant.CONNSTRING, CommandType.Text, strCmd);
             // Maps the first result set's rows onto Model.Sources using the model assembly named
-            // in ASSEMBLYPATH.
-            List<object> objList = ORM.ChangeDateSetToList(new Model.Sources(), ds, Constant.ASSEMBLYPATH);
+            // in ASSEMBLYNAME.
+            List<object> objList = ORM.ChangeDataSetToList(new Model.Sources(), ds, Constant.ASSEMBLYNAME);
             return GetList(objList);
         }
         /// <summary>
@@ -146,7 +146,7 @@ namespace ExtJs.DAL
         private static List<Model.Sources> GetList(string Where)
         {
             // Where is used as raw SQL text and must already be escaped.
-            List<object> objList = ORM.GetList(new Model.Sources(),Where, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            List<object> objList = ORM.GetList(new Model.Sources(),Where, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
             return GetList(objList);
         }
 
@@ -161,7 +161,7 @@ namespace ExtJs.DAL
         private static List<Model.Sources> GetList(int PageSize, int CurrentCount, string Where, out int TotalCount)
         {
             // TotalCount counts only rows that match Where.
-            List<object> objList = ORM.GetList(new Model.Sources(), PageSize, CurrentCount, Where, out TotalCount, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            List<object> objList = ORM.GetList(new Model.Sources(), PageSize, CurrentCount, Where, out TotalCount, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
             return GetList(objList);
         }
 

@@ -19,7 +19,7 @@ namespace ExtJs.DAL
         public static bool Add(Model.User user, out int intMaxID)
         {
             // Passes back through intMaxID the number the ORM reports for the new row.
-            return ORM.Add(user, out intMaxID, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            return ORM.Add(user, out intMaxID, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
         }
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace ExtJs.DAL
         /// <returns></returns>
         public static bool Save(Model.User user)
         {
-            return ORM.Save(user, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            return ORM.Save(user, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace ExtJs.DAL
         {
             // The as-cast yields null, not an exception, when the ORM returns nothing or an object
             // of another type.
-            return ORM.Get(user, Constant.ASSEMBLYPATH, Constant.CONNSTRING) as Model.User;
+            return ORM.Get(user, Constant.ASSEMBLYNAME, Constant.CONNSTRING) as Model.User;
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace ExtJs.DAL
                 string Where = string.Format(" varUserName = '{0}' ", Escape(user.StrUserName));
                 // The lookup goes by user name only; this overload takes the row matching the
                 // WHERE text rather than the key on the entity.
-                return ORM.Get(user, Where, Constant.ASSEMBLYPATH, Constant.CONNSTRING) as Model.User;
+                return ORM.Get(user, Where, Constant.ASSEMBLYNAME, Constant.CONNSTRING) as Model.User;
             }
             return null;
         }
@@ -81,7 +81,7 @@ namespace ExtJs.DAL
                 Recruitment.RemoveByUserID(u.IntUserID);
                 ObjList.Add(u);
             }
-            return ORM.Remove(ObjList, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            return ORM.Remove(ObjList, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
         }
 
         /// <summary>
@@ -123,7 +123,7 @@ namespace ExtJs.DAL
 
             // CurrentCount and PageSize pick the page. TotalCount is the count over the whole
             // filter, not just this page.
-            List<object> objList = ORM.GetList(new Model.User(), PageSize, CurrentCount, Where, out TotalCount, Constant.ASSEMBLYPATH, Constant.CONNSTRING);
+            List<object> objList = ORM.GetList(new Model.User(), PageSize, CurrentCount, Where, out TotalCount, Constant.ASSEMBLYNAME, Constant.CONNSTRING);
             return GetList(objList);
         }
 

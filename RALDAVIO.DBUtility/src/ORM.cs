@@ -141,7 +141,7 @@ namespace RALDAVIO.DBUtility
         /// <summary>
         /// 将数据集第一个表的每行转换为实体，只填充表中存在的已映射列
         /// </summary>
-        public static List<object> ChangeDateSetToList(object entity, DataSet ds, string assemblyName)
+        public static List<object> ChangeDataSetToList(object entity, DataSet ds, string assemblyName)
         {
             return ToList(entity, new Mapping(entity, assemblyName), ds.Tables[0]);
         }

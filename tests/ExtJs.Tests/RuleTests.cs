@@ -37,8 +37,8 @@ namespace ExtJs.Tests
         public void Orm_AddGivesIdentitiesAndMissingRowsAreNotFound()
         {
             int first, second;
-            Assert.True(ORM.Add(new Model.User { StrUserName = "a", DtmGraduated = System.DateTime.Now, DtmSubmit = System.DateTime.Now }, out first, Constant.ASSEMBLYPATH, Constant.CONNSTRING));
-            Assert.True(ORM.Add(new Model.User { StrUserName = "b", DtmGraduated = System.DateTime.Now, DtmSubmit = System.DateTime.Now }, out second, Constant.ASSEMBLYPATH, Constant.CONNSTRING));
+            Assert.True(ORM.Add(new Model.User { StrUserName = "a", DtmGraduated = System.DateTime.Now, DtmSubmit = System.DateTime.Now }, out first, Constant.ASSEMBLYNAME, Constant.CONNSTRING));
+            Assert.True(ORM.Add(new Model.User { StrUserName = "b", DtmGraduated = System.DateTime.Now, DtmSubmit = System.DateTime.Now }, out second, Constant.ASSEMBLYNAME, Constant.CONNSTRING));
             Assert.Equal(new[] { 1, 2 }, new[] { first, second });
 
             Model.Sources missing = new Model.Sources { IntSourcesID = 9, StrName = "x" };
