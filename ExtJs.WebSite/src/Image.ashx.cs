@@ -66,7 +66,6 @@ namespace ExtJs.WebSite.App_Ashx
         private string GenCode(int num)
         {
             string strChar = "0123456789";
-            char[] ch = strChar.ToCharArray();
             string strTempCode = "";
             System.Security.Cryptography.RandomNumberGenerator random = System.Security.Cryptography.RandomNumberGenerator.Create();
             byte[] buffer = new byte[1];

@@ -23,8 +23,7 @@ namespace ExtJs.WebSite.App_Ashx.Demo
             }
             string filetype = System.IO.Path.GetExtension(postedFile.FileName).ToLower();
             string filename = DateTime.Now.ToString("yyyyMMddHHmmss_ffff", DateTimeFormatInfo.InvariantInfo) + filetype;
-            string filename2 = serverPath + filename;
-            postedFile.SaveAs(filename2);
+            postedFile.SaveAs(serverPath + filename);
 
             context.Response.Write("{success:true,path:'" + tempPath + filename + "'}");
         }

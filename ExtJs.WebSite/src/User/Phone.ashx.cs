@@ -33,8 +33,7 @@ namespace ExtJs.WebSite.App_Ashx.User
             string serverPath = context.Server.MapPath(tempPath);
             var postedFile = context.Request.Files["imgFile"];
             string filename = Common.GetImageName(file);
-            string filename2 = serverPath + filename;
-            postedFile.SaveAs(filename2);
+            postedFile.SaveAs(serverPath + filename);
 
             context.Response.Write("{success:true,path:'" + tempPath + filename + "'}");
         }

@@ -18,7 +18,6 @@ namespace ExtJs.WebSite.App_Code
             {
                 return true;
             }
-            string imgName = strImageName.Substring(strImageName.LastIndexOf("\\") + 1);//获取文件名
             string filetype = strImageName.Substring(strImageName.LastIndexOf(".") + 1).ToLower();
             //验证文件类型
             if (filetype == "jpg" || filetype == "bmp" || filetype == "jpeg" || filetype == "png" || filetype == "gif")//如果是图像文件类型
